@@ -1,0 +1,142 @@
+using System.Linq;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UIElements;
+using Image = UnityEngine.UI.Image;
+using Text = UnityEngine.UI.Text;
+using UnityEngine.Diagnostics;
+
+public partial class Shop : MonoBehaviour
+{
+       
+    public Player playerScript;
+
+    public Sword[] swords;
+     public Armor[] helms;
+     public Armor[] chestPlates;
+     public Armor[] pants;
+     public Pickaxe[] pickaxes;
+
+     public GameObject hud_Pickaxe, hud_Sword;
+     public Sprite[] classSwords;
+     public Sprite[] allClassWeapons;
+
+     public GameManager gameManager;
+
+     public int currentHelmUpgrade, currentChestUpgrade, currentPantsUpgrade, currentSwordUpgrade, currentPickUpgrade;
+    
+    void Start()
+    { 
+        switch(playerScript.playerClass)
+        { 
+            case Player.PlayerClass.WARRIOR:
+                break;
+            case Player.PlayerClass.MAGE:
+                break;
+            case Player.PlayerClass.TANK:
+                break;
+            case Player.PlayerClass.ASSASSIN:
+                break;
+        }
+    }
+
+    void OnEnable() //updates rainbow matter upon entering shop
+    {
+        playerScript.RainbowMatter.text = $"{playerScript.blocks["Rainbow_Matter"]}";
+    }
+
+    /// <summary>
+    /// classSwords needs at least four sprites, in the order WARRIOR, MAGE, TANK, ASSASSIN. Any
+    /// other class leaves the sprite as it was.
+    /// </summary>
+    public void SetSwordSprite(Sword temp)
+    {
+        switch(playerScript.playerClass)
+        { 
+            case Player.PlayerClass.WARRIOR:
+                temp.gameObject.GetComponent<SpriteRenderer>().sprite = classSwords[0];
+            break;
+            case Player.PlayerClass.MAGE:
+                 temp.gameObject.GetComponent<SpriteRenderer>().sprite = classSwords[1];
+            break;
+            case Player.PlayerClass.TANK:
+                temp.gameObject.GetComponent<SpriteRenderer>().sprite = classSwords[2];
+            break;
+            case Player.PlayerClass.ASSASSIN:
+                temp.gameObject.GetComponent<SpriteRenderer>().sprite = classSwords[3];
+            break;
+        }
+    }
+
+    public void UpgradeSword(GameObject item) //upgrade weapon
+    {     
+        string itemName = item.name;
+        // Cost text is read back on every call, so each item's children are fixed: child 1 is the
+        // bonus label, child 3 the cost label, and child 4 is hidden at the cap.
+        int cost = int.Parse(item.transform.GetChild(3).gameObject.GetComponent<Text>().text.Substring(1)); //text = "x #"; remove 'x' letter and get # of mats needed for upgrade
+        int tempCost = cost;
+
+        string tempBlockName;
+        if(itemName.Contains("_2")) //contains "_2" >> removes "_2" from string >> sets itemName to string w/o "_2"
+        { 
+            // "Red_Matter_2" becomes "Red_Matter", so a second item spends and refreshes the same
+            // material.
+            tempBlockName = itemName.Remove(itemName.IndexOf("_2")).TrimEnd();
+            itemName = tempBlockName;
+        }
+        else
+            tempBlockName = itemName;
+
+        // Allows upgrades 0 through 9, so ten in total. A name that is not a key in blocks throws
+        // here.
+        if(tempCost <= playerScript.blocks[tempBlockName] && currentSwordUpgrade <= 9)
+        {
+            playerScript.blocks[itemName] -= cost;
+
+            playerScript.attackDamage++;
+
+            // For example, 45 becomes 30 and 14 becomes 10, since 9.33 is under 10.
+            item.transform.GetChild(3).gameObject.GetComponent<Text>().text = "x " + ((cost / 1.5f) > 10 ? (int)(cost / 1.5f) : 10); //sets new upgrade mat cost to two thirds of the old cost (at least 10)
+
+            // Drops '+' and adds one to match the attackDamage step, so "+ 3" becomes "+ 4".
+            item.transform.GetChild(1).gameObject.GetComponent<Text>().text = "+ " + (float.Parse(item.transform.GetChild(1).gameObject.GetComponent<Text>().text.Substring(1)) + 1.0f);
+
+            currentSwordUpgrade++;
+
+            if(currentSwordUpgrade > 9)
+                item.transform.GetChild(4).gameObject.SetActive(false);
+        }
+
+        //updates mats count on shop menu
+        switch(itemName)
+        {
+            case "Grey_Matter":
+                playerScript.GreyMatter.text = "x " + playerScript.blocks["Grey_Matter"];
+                break;
+            case "Green_Matter":
+                playerScript.GreenMatter.text = "x " + playerScript.blocks["Green_Matter"];
+                break;
+            case "Yellow_Matter":
+                playerScript.YellowMatter.text = "x " + playerScript.blocks["Yellow_Matter"];
+                break;
+            case "Orange_Matter":
+                playerScript.OrangeMatter.text = "x " + playerScript.blocks["Orange_Matter"];
+                break;
+            case "Red_Matter":
+                playerScript.RedMatter.text = "x " + playerScript.blocks["Red_Matter"];
+                break;
+            case "Dragon_Matter":
+                playerScript.DragonMatter.text = "x " + playerScript.blocks["Dragon_Matter"];
+                break;
+            case "Diamond_Matter":
+                playerScript.DiamondMatter.text = "x " + playerScript.blocks["Diamond_Matter"];
+                break;
+            case "White_Matter":
+                playerScript.WhiteMatter.text = "x " + playerScript.blocks["White_Matter"];
+                break;
+            case "Black_Matter":
+                playerScript.BlackMatter.text = "x " + playerScript.blocks["Black_Matter"];
+                break;
+        }
+    }
+}
