@@ -114,6 +114,7 @@ public class IceTower : Tower
         instance = baseTower;
         maxAbilityCoolDown = instance.maxAbilityCoolDown;
         abilityCoolDown = instance.maxAbilityCoolDown;
+        maxSlowTime = instance.maxSlowTime;
         projectile = instance.projectile;
     }
 
