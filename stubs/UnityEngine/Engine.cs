@@ -75,16 +75,16 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = seconds * Time.timeScale;
             Time.time += Time.deltaTime;
-            foreach (MonoBehaviour behaviour in Behaviours())
+            foreach (MonoBehaviour behaviour in All<MonoBehaviour>())
                 if (!behaviour.started && Running(behaviour)) { behaviour.started = true; Call(behaviour, "Start"); }
             if (Time.timeScale > 0)
             {
-                foreach (MonoBehaviour behaviour in Behaviours()) if (behaviour.started && Running(behaviour)) Call(behaviour, "FixedUpdate");
+                foreach (MonoBehaviour behaviour in All<MonoBehaviour>()) if (behaviour.started && Running(behaviour)) Call(behaviour, "FixedUpdate");
                 foreach (Rigidbody2D body in All<Rigidbody2D>()) body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
                 Triggers(All<Collider2D>(), touching2D, "OnTriggerEnter2D", "OnTriggerStay2D");
                 Triggers(All<Collider>(), touching3D, "OnTriggerEnter", "OnTriggerStay");
             }
-            foreach (MonoBehaviour behaviour in Behaviours()) if (behaviour.started && Running(behaviour)) Call(behaviour, "Update");
+            foreach (MonoBehaviour behaviour in All<MonoBehaviour>()) if (behaviour.started && Running(behaviour)) Call(behaviour, "Update");
             foreach (Coroutine coroutine in coroutines.ToList())
                 if (coroutine.owner.destroyed || !coroutine.owner.gameObject.activeInHierarchy) coroutines.Remove(coroutine);
                 else if (frame > coroutine.afterFrame && Time.time >= coroutine.resumeAt)
@@ -109,12 +109,10 @@ namespace UnityEngine
             Input.axes.Clear(); Input.keysDown.Clear(); Input.touches = new Touch[0];
         }
 
-        internal static IEnumerable<T> All<T>() where T : Component
+        internal static List<T> All<T>() where T : Component
         {
             return objects.Where(o => o.activeInHierarchy && o.inScene).SelectMany(o => o.components.OfType<T>()).ToList();
         }
-
-        static List<MonoBehaviour> Behaviours() { return All<MonoBehaviour>().ToList(); }
 
         static bool Running(MonoBehaviour behaviour)
         {
@@ -178,9 +176,8 @@ namespace UnityEngine
             if (target != null) target.destroyed = true;
         }
 
-        static void Triggers<T>(IEnumerable<T> colliders, HashSet<(T, T)> touching, string enter, string stay) where T : CircleCollider
+        static void Triggers<T>(List<T> list, HashSet<(T, T)> touching, string enter, string stay) where T : CircleCollider
         {
-            List<T> list = colliders.ToList();
             var now = new HashSet<(T, T)>();
             for (int i = 0; i < list.Count; i++)
                 for (int j = i + 1; j < list.Count; j++)

@@ -69,8 +69,9 @@ namespace UnityEngine
         {
             get
             {
-                double n = Math.Sqrt(x * x + y * y + z * z + w * w), qx = x / n, qy = y / n, qz = z / n, qw = w / n;
+                double n = Math.Sqrt(x * x + y * y + z * z + w * w);
                 if (n == 0) return new Vector3(0, 0, 0);
+                double qx = x / n, qy = y / n, qz = z / n, qw = w / n;
                 double ex = Math.Asin(Math.Clamp(-2 * (qy * qz - qw * qx), -1, 1));
                 double ey = Math.Atan2(2 * (qx * qz + qw * qy), 1 - 2 * (qx * qx + qy * qy));
                 double ez = Math.Atan2(2 * (qx * qy + qw * qz), 1 - 2 * (qx * qx + qz * qz));

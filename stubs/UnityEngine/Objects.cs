@@ -38,7 +38,7 @@ namespace UnityEngine
 
         static GameObject Copy(GameObject source, Transform parent, Dictionary<Object, Object> copies)
         {
-            var copy = new GameObject(source.name) { isPrefab = true, tag = source.tag, layer = source.layer, active = source.active };
+            var copy = new GameObject(source.name) { isPrefab = parent == null, tag = source.tag, layer = source.layer, active = source.active };
             copy.transform.parent = parent;
             copy.transform.localPosition = source.transform.localPosition;
             copy.transform.rotation = source.transform.rotation;
