@@ -20,14 +20,20 @@ public class DemoScene
         root.SetActive(false);
         Transform scene = root.transform;
 
-        // Cred: children 0 helm, 1 chest plate, 2 pants, 3 pickaxe, 4 sword, 10 the Tank's extra.
+        // Cred: children 0 helm, 1 chest plate, 2 legs, 3 pickaxe, 4 sword, 10 the Tank's extra,
+        // named apart from the shop's lists that the game finds by name. Light and with some drag,
+        // he reaches the speed cap while a key is held and slows once it is released. His small
+        // solid circle stands on the ground where he starts; the trigger around it meets enemies.
         GameObject cred = Create("Cred", scene, new Vector3(0, 0, 0));
         cred.AddComponent<Animator>();
-        cred.AddComponent<Rigidbody2D>();
+        Rigidbody2D rigidbody = cred.AddComponent<Rigidbody2D>();
+        rigidbody.mass = 0.05f;
+        rigidbody.drag = 1;
         Collider2D body = cred.AddComponent<Collider2D>();
         body.radius = 0.1f;
         body.isTrigger = true;
-        string[] slots = { "Helm", "ChestPlate", "Pants", "Pickaxe", "Sword", "AfterImage", "Aura", "Shield", "Flame", "Ice", "TankArmor" };
+        cred.AddComponent<Collider2D>().radius = 0.05f;
+        string[] slots = { "Helm", "ChestPlate", "Legs", "Pickaxe", "Sword", "AfterImage", "Aura", "Shield", "Flame", "Ice", "TankArmor" };
         foreach (string slot in slots)
         {
             Create(slot, cred.transform, new Vector3(0, 0, 0)).SetActive(slot != "TankArmor");
@@ -151,13 +157,16 @@ public class DemoScene
         return item;
     }
 
-    // Tiers 0-8 "<Colour>_<kind>", tiers 9-17 "<Colour>_<kind>_2", each its own shade.
+    // Tiers 0-8 "<Colour>_<kind>"; tiers 9-17 "Full_<Colour>_<kind>" for helms and chest plates,
+    // "<Colour>_<kind>_2" for the rest, as the shop's saved loadouts name them; each its own shade.
     static T[] Prefabs<T>(string kind) where T : Component, new()
     {
         var prefabs = new T[18];
+        bool full = kind == "Helm" || kind == "ChestPlate";
         for (int tier = 0; tier < 18; tier++)
         {
-            GameObject prefab = Prefab(colours[tier % 9] + "_" + kind + (tier < 9 ? "" : "_2"));
+            string name = colours[tier % 9] + "_" + kind;
+            GameObject prefab = Prefab(tier < 9 ? name : full ? "Full_" + name : name + "_2");
             prefab.AddComponent<SpriteRenderer>().color = new Color(tier / 17f, 0, 0);
             prefabs[tier] = prefab.AddComponent<T>();
         }

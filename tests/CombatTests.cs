@@ -14,7 +14,7 @@ public class CombatTests : GameTest
         Assert.Equal(90f, enemy.currentHealth);
         Assert.True(enemy.stunTime > 0);
         Assert.True(scene.hitSound.GetComponent<AudioSource>().isPlaying);
-        Assert.Equal(cred.attackForce, enemy.GetComponent<Rigidbody2D>().velocity);
+        Assert.True(Vector2.Distance(cred.attackForce, enemy.GetComponent<Rigidbody2D>().velocity) < 0.001f);
         Assert.NotNull(GameObject.Find("BloodSplash(Clone)"));
         Transform popUp = enemy.transform.GetChild(0);
         Assert.Equal("-10", popUp.GetComponent<TMPro.TextMeshPro>().text);
@@ -33,7 +33,7 @@ public class CombatTests : GameTest
         cred.transform.rotation = new Quaternion(0, 180, 0, 0);
         AButton.aButtonInUse = true;
         Engine.RunFrame();
-        Assert.Equal(new Vector2(-cred.attackForce.x, cred.attackForce.y), enemy.GetComponent<Rigidbody2D>().velocity);
+        Assert.True(Vector2.Distance(new Vector2(-cred.attackForce.x, cred.attackForce.y), enemy.GetComponent<Rigidbody2D>().velocity) < 0.001f);
     }
 
     [Fact]

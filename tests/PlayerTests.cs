@@ -25,35 +25,48 @@ public class PlayerTests : GameTest
     }
 
     [Fact]
-    public void TheArrowKeysWalkUpToTheCapAndTurnCred()
+    public void TheArrowKeysWalkUpToTheCapTurnCredAndHeSlowsOnRelease()
     {
+        Rigidbody2D body = cred.GetComponent<Rigidbody2D>();
         Input.axes["Horizontal"] = 1;
         Frames(60);
-        Assert.Equal(cred.cappedVelocity, cred.GetComponent<Rigidbody2D>().velocity.x);
+        Assert.InRange(body.velocity.x, 0.95f * cred.cappedVelocity, cred.cappedVelocity);
         Assert.True(cred.anim.GetBool("Walking"));
 
-        cred.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
         Input.axes["Horizontal"] = -1;
         Frames(60);
-        Assert.Equal(-cred.cappedVelocity, cred.GetComponent<Rigidbody2D>().velocity.x);
+        Assert.InRange(body.velocity.x, -cred.cappedVelocity, -0.95f * cred.cappedVelocity);
         Assert.Equal(180f, cred.transform.localEulerAngles.y);
 
         Input.axes["Horizontal"] = 0;
         Engine.RunFrame();
         Assert.False(cred.anim.GetBool("Walking"));
+        Frames(59);
+        Assert.InRange(body.velocity.x, -0.5f * cred.cappedVelocity, 0);
     }
 
     [Fact]
-    public void UpJumpsOnlyFromTheGroundAndDownIsHeld()
+    public void UpJumpsOnlyFromTheGroundCredLandsAndDownIsHeld()
     {
+        Rigidbody2D body = cred.GetComponent<Rigidbody2D>();
         Input.axes["Vertical"] = 1;
         Engine.RunFrame();
-        Assert.True(cred.GetComponent<Rigidbody2D>().velocity.y > 0);
+        Assert.True(body.velocity.y > 0);
 
-        cred.GetComponent<Rigidbody2D>().velocity = new Vector2(0, 0);
-        cred.transform.position = new Vector3(0, 1, 0);
+        Input.axes["Vertical"] = 0;
+        Frames(5);
+        Assert.True(cred.transform.position.y > 0.05f);
+        float rising = body.velocity.y;
+        Input.axes["Vertical"] = 1;
         Engine.RunFrame();
-        Assert.Equal(0f, cred.GetComponent<Rigidbody2D>().velocity.y);
+        Assert.True(body.velocity.y < rising);
+
+        Input.axes["Vertical"] = 0;
+        Frames(30);
+        Assert.InRange(cred.transform.position.y, -0.01f, 0.01f);
+        Input.axes["Vertical"] = 1;
+        Engine.RunFrame();
+        Assert.True(body.velocity.y > 0);
 
         Input.axes["Vertical"] = -1;
         Engine.RunFrame();

@@ -117,14 +117,16 @@ public class ShopTests : GameTest
             DemoScene.ShopItem(swords, tier < 9 ? DemoScene.colours[tier] + "_Matter" : "Grey_Matter_2", 1000);
         }
         Transform pickaxes = List("Pickaxes", 10, "Grey_Matter");
+        Transform pants = List("Pants", 25, "Grey_Matter", "Green_Matter");
 
-        scene.shop.LoadSavedStatus("Green_Helm(Clone)", null, null, "Grey_Sword_2(Clone)", "Grey_Pickaxe", 2, 0, 0, 0, 1);
+        scene.shop.LoadSavedStatus("Green_Helm(Clone)", null, "Green_Pants(Clone)", "Grey_Sword_2(Clone)", "Grey_Pickaxe", 2, 0, 1, 0, 1);
         Engine.RunFrame();
 
         Assert.Equal("Green_Helm(Clone)", cred.transform.GetChild(0).GetChild(0).name);
+        Assert.Equal("Green_Pants(Clone)", cred.transform.GetChild(2).GetChild(0).name);
         Assert.Equal("Grey_Sword_2(Clone)", cred.transform.GetChild(4).GetChild(0).name);
         Assert.Equal("Grey_Pickaxe", cred.transform.GetChild(3).GetChild(0).name);
-        Assert.Equal(10 + 1 + 2, cred.armor);
+        Assert.Equal(10 + 1 + 2 + 1 + 1, cred.armor);
         Assert.Equal(55 + 13, cred.attackDamage);
         Assert.Equal(2f, cred.miningAmplifier);
         foreach (string colour in DemoScene.colours)

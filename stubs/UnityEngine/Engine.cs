@@ -80,7 +80,7 @@ namespace UnityEngine
             if (Time.timeScale > 0)
             {
                 foreach (MonoBehaviour behaviour in All<MonoBehaviour>()) if (behaviour.started && Running(behaviour)) Call(behaviour, "FixedUpdate");
-                foreach (Rigidbody2D body in All<Rigidbody2D>()) body.transform.position += (Vector3)(body.velocity * Time.deltaTime);
+                Physics2D.Step(Time.deltaTime);
                 Triggers(All<Collider2D>(), touching2D, "OnTriggerEnter2D", "OnTriggerStay2D");
                 Triggers(All<Collider>(), touching3D, "OnTriggerEnter", "OnTriggerStay");
             }

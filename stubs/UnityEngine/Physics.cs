@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine (not Unity itself): plain physics. Every collider is a circle of
-// a radius around its transform; there is no gravity and no collision response. Bodies move by
-// their velocity each physics step, and overlapping colliders, one of them a trigger, get the
-// OnTrigger messages (see Engine.RunFrame).
+// a radius around its transform. Each physics step, bodies fall by gravity, slow by their drag,
+// move by their velocity, and are pushed out of the solid colliders of objects with no body (the
+// ground, walls); overlapping colliders, one of them a trigger, get the OnTrigger messages (see
+// Engine.RunFrame).
 using System.Collections.Generic;
 using System.Linq;
 
@@ -23,6 +24,8 @@ namespace UnityEngine
     {
         public Vector2 velocity;
         public float mass = 1;
+        public float gravityScale = 1;
+        public float drag;
 
         public void AddForce(Vector2 force, ForceMode2D mode = ForceMode2D.Force)
         {
@@ -52,6 +55,30 @@ namespace UnityEngine
 
     public static class Physics2D
     {
+        // One physics step (stand-in only). A body's solid collider that overlaps a solid collider
+        // with no body is moved out along the line between their centres until the two just touch,
+        // and the body loses the part of its velocity that points into it.
+        internal static void Step(float step)
+        {
+            foreach (Rigidbody2D body in Engine.All<Rigidbody2D>())
+            {
+                body.velocity.y -= 9.81f * body.gravityScale * step;
+                body.velocity *= 1 / (1 + body.drag * step);
+                body.transform.position += (Vector3)(body.velocity * step);
+                foreach (Collider2D own in body.gameObject.components.OfType<Collider2D>().Where(c => !c.isTrigger))
+                    foreach (Collider2D wall in Engine.All<Collider2D>().Where(c => !c.isTrigger && c.GetComponent<Rigidbody2D>() == null))
+                    {
+                        Vector2 apart = own.transform.position - wall.transform.position;
+                        float depth = own.radius + wall.radius - apart.magnitude;
+                        if (depth <= 0) continue;
+                        Vector2 normal = apart.normalized;
+                        body.transform.position += (Vector3)(normal * depth);
+                        float into = body.velocity.x * normal.x + body.velocity.y * normal.y;
+                        if (into < 0) body.velocity -= normal * into;
+                    }
+            }
+        }
+
         public static Collider2D[] OverlapCircleAll(Vector2 point, float radius, int layerMask = -1)
         {
             return Engine.All<Collider2D>().Where(c => (layerMask & 1 << c.gameObject.layer) != 0 && Vector2.Distance(point, c.transform.position) <= radius + c.radius).ToArray();
