@@ -60,13 +60,14 @@ namespace UnityEngine
         // and the body loses the part of its velocity that points into it.
         internal static void Step(float step)
         {
+            List<Collider2D> walls = Engine.All<Collider2D>().Where(c => !c.isTrigger && c.GetComponent<Rigidbody2D>() == null).ToList();
             foreach (Rigidbody2D body in Engine.All<Rigidbody2D>())
             {
                 body.velocity.y -= 9.81f * body.gravityScale * step;
                 body.velocity *= 1 / (1 + body.drag * step);
                 body.transform.position += (Vector3)(body.velocity * step);
                 foreach (Collider2D own in body.gameObject.components.OfType<Collider2D>().Where(c => !c.isTrigger))
-                    foreach (Collider2D wall in Engine.All<Collider2D>().Where(c => !c.isTrigger && c.GetComponent<Rigidbody2D>() == null))
+                    foreach (Collider2D wall in walls)
                     {
                         Vector2 apart = own.transform.position - wall.transform.position;
                         float depth = own.radius + wall.radius - apart.magnitude;
