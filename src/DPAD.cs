@@ -10,10 +10,18 @@ public class DPAD : MonoBehaviour
     public Vector3 ogPos1;
     public float jumpForce = .1f;
     public GameObject p1, p2;
+    bool downKeyPressed, leftShiftPressed, fPressed;
 
     void Start()
     {
         ogPos = transform.position;
+    }
+
+    void Update()
+    {
+        // Key presses are caught every frame and kept until the next physics step uses them.
+        leftShiftPressed |= Input.GetKeyDown(KeyCode.LeftShift);
+        fPressed |= Input.GetKeyDown(KeyCode.F);
     }
 
     private void FixedUpdate()
@@ -36,15 +44,19 @@ public class DPAD : MonoBehaviour
         if (Input.GetAxis("Vertical") < 0)
         {
             downArrowPressed = true; 
+            downKeyPressed = true;
         }
-        else if(Input.GetAxis("Vertical") == 0)
+        // Only a released down key clears the flag, so a touch on the pad keeps it.
+        else if(Input.GetAxis("Vertical") == 0 && downKeyPressed)
         {
             downArrowPressed = false; 
+            downKeyPressed = false;
         }
 
 
-        if(Input.GetKeyDown(KeyCode.LeftShift))
+        if(leftShiftPressed)
         {
+            leftShiftPressed = false;
             // LeftShift fires every active power-up under p1, and F does the same for p2.
             foreach (Transform child in p1.transform)
             {
@@ -54,8 +66,9 @@ public class DPAD : MonoBehaviour
                 }
             }
         }
-        if (Input.GetKeyDown(KeyCode.F))
+        if (fPressed)
         {
+            fPressed = false;
             foreach (Transform child in p2.transform)
             {
                 if (child.gameObject.activeSelf)

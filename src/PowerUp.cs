@@ -195,8 +195,8 @@ public class PowerUp : MonoBehaviour
                     GameObject bombx = Instantiate(bomb, player.transform.eulerAngles.y == 0 ? player.transform.position + new Vector3(0.1f, 0, 0) : player.transform.position + new Vector3(-0.1f, 0, 0), Quaternion.Euler(player.transform.eulerAngles));
                     // The throw adds the player's velocity, with x made positive and then mirrored
                     // when facing left. Standing still facing right gives an impulse of (0.25, 1);
-                    // moving at (2, 0.5) gives (2.25, 1.5).
-                    bombx.GetComponent<Rigidbody2D>().AddForce(player.transform.eulerAngles.y == 0 ? (new Vector2(0.25f, 1) + new Vector2(Mathf.Abs(player.GetComponent<Rigidbody2D>().velocity.x), player.GetComponent<Rigidbody2D>().velocity.y)) : new Vector2(-0.25f, 1) - new Vector2(Mathf.Abs(player.GetComponent<Rigidbody2D>().velocity.x), player.GetComponent<Rigidbody2D>().velocity.y), ForceMode2D.Impulse);
+                    // moving at (2, 0.5) gives (2.25, 1.5), and facing left (-2.25, 1.5).
+                    bombx.GetComponent<Rigidbody2D>().AddForce(player.transform.eulerAngles.y == 0 ? (new Vector2(0.25f, 1) + new Vector2(Mathf.Abs(player.GetComponent<Rigidbody2D>().velocity.x), player.GetComponent<Rigidbody2D>().velocity.y)) : new Vector2(-0.25f, 1) + new Vector2(-Mathf.Abs(player.GetComponent<Rigidbody2D>().velocity.x), player.GetComponent<Rigidbody2D>().velocity.y), ForceMode2D.Impulse);
                     if (cooldown <= 0)
                     {
                         abilityActive = true;
@@ -229,12 +229,11 @@ public class PowerUp : MonoBehaviour
                         bool hasTakenDamage = false;
                         if (enemy.gameObject.GetComponent<Enemy>())
                         {
-                            // One enemy can own several colliders; a name already hit is skipped
-                            // so it takes damage once per slash. Enemies that share a name also
-                            // count as already hit.
+                            // One enemy can own several colliders; an enemy already hit is skipped
+                            // so it takes damage once per slash.
                             foreach (GameObject target in targets)
                             {
-                                if (target.name == enemy.name)
+                                if (target == enemy.gameObject)
                                 {
                                     hasTakenDamage = true;
                                     Debug.Log("HasTakenDamage");

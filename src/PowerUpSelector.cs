@@ -127,6 +127,8 @@ public class PowerUpSelector : MonoBehaviour
         Instantiate(PowerUp, powerUpDescription.transform.GetChild(0).transform.position, Quaternion.identity, powerUpDescription.transform.GetChild(0));
 
         PowerUp powerUp;
+        // Cases without text show an empty description.
+        descText.text = "";
         switch (PowerUp.name)
         {
             case "HealthDefenseSpeedPlus":
@@ -151,7 +153,6 @@ public class PowerUpSelector : MonoBehaviour
                 powerUpDescription.SetActive(true);
                 break;
             case "SlowMotion":
-                // Cases without text leave the previous description in descText.
                 powerUpDescription.SetActive(true);
                 break;
             case "MiningPlus":

@@ -101,6 +101,17 @@ public class PlayerTests : GameTest
         Touch(pad + new Vector3(0.5f, 0, 0), TouchPhase.Ended);
         Assert.False(cred.anim.GetBool("Walking"));
 
+        // Down on the pad opens the chest Cred stands on.
+        Chest chest = Add<Chest>("Chest", cred.transform.position, 0.1f);
+        chest.GetComponent<Collider2D>().isTrigger = true;
+        chest.loot = new[] { DemoScene.Prefab("Gem") };
+        chest.loot[0].AddComponent<ItemDrop>().lootValue = 30;
+        chest.loot[0].AddComponent<Rigidbody2D>();
+        Touch(pad + new Vector3(0, -0.5f, 0), TouchPhase.Began);
+        Touch(pad + new Vector3(0, -0.5f, 0), TouchPhase.Stationary);
+        Assert.True(chest.lootSpawning);
+        Touch(pad + new Vector3(0, -0.5f, 0), TouchPhase.Ended);
+
         Touch(pad + new Vector3(0, 0.5f, 0), TouchPhase.Began);
         Assert.True(cred.GetComponent<Rigidbody2D>().velocity.y > 0);
         Assert.True(scene.dPad.upArrowPressed);

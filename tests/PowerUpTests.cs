@@ -26,7 +26,7 @@ public class PowerUpTests : GameTest
         PowerUp powerUp = AddPowerUp(PowerUp.PowerUpType.attackPlus, scene.dPad.p1, 2);
         Engine.RunFrame();
         Input.keysDown.Add(KeyCode.LeftShift);
-        Engine.RunFrame();
+        Frames(2);
         Assert.Equal(20f, cred.attackDamage);
         Assert.True(powerUp.coolDownText.gameObject.activeSelf);
         Assert.Equal("2s", powerUp.coolDownText.text);
@@ -46,7 +46,7 @@ public class PowerUpTests : GameTest
         float[] before = { cred.currentHealth, cred.maxHealth, cred.armor, cred.speed, button.jumpForce, cred.cappedVelocity };
         Engine.RunFrame();
         Input.keysDown.Add(KeyCode.F);
-        Engine.RunFrame();
+        Frames(2);
         Assert.Equal(105f, cred.maxHealth);
         Assert.Equal(before[4] + 0.4f, button.jumpForce, 4);
 
@@ -59,9 +59,12 @@ public class PowerUpTests : GameTest
     }
 
     [Fact]
-    public void AFireballFliesTheWayCredFaces()
+    public void AFireballFliesAndABombIsThrownTheWayCredFaces()
     {
         PowerUp powerUp = AddPowerUp(PowerUp.PowerUpType.fireball, scene.dPad.p1);
+        PowerUp bomb = AddPowerUp(PowerUp.PowerUpType.bomb, scene.dPad.p1);
+        bomb.bomb = DemoScene.Prefab("Bomb");
+        bomb.bomb.AddComponent<Rigidbody2D>();
         cred.transform.rotation = new Quaternion(0, 180, 0, 0);
         Engine.RunFrame();
         powerUp.ActivatePowerUp();
@@ -69,6 +72,10 @@ public class PowerUpTests : GameTest
         Assert.Equal(new Vector2(-1, 0), fireball.dir);
         Frames(30);
         Assert.True(fireball.transform.position.x < -0.4f);
+
+        cred.GetComponent<Rigidbody2D>().velocity = new Vector2(-2, 0.5f);
+        bomb.ActivatePowerUp();
+        Assert.Equal(new Vector2(-2.25f, 1.5f), GameObject.Find("Bomb(Clone)").GetComponent<Rigidbody2D>().velocity);
     }
 
     [Fact]
@@ -77,11 +84,13 @@ public class PowerUpTests : GameTest
         PowerUp slash = AddPowerUp(PowerUp.PowerUpType.superSlash, scene.dPad.p1);
         Enemy enemy = AddEnemy("Orc(Clone)", 100);
         enemy.gameObject.AddComponent<Collider2D>().radius = 0.2f;
+        Enemy other = AddEnemy("Orc(Clone)", 100);
         Engine.RunFrame();
         AButton.aButtonInUse = true;
         slash.ActivatePowerUp();
 
         Assert.Equal(100 - (10 + 1), enemy.currentHealth);
+        Assert.Equal(100 - (10 + 1), other.currentHealth);
         Assert.Same(slash.gameObject, enemy.lastHit);
         Assert.True(enemy.stunTime > 0);
         Assert.Equal("11", GameObject.Find("PopUpText(Clone)").GetComponent<TMPro.TextMeshPro>().text);
@@ -154,5 +163,8 @@ public class PowerUpTests : GameTest
         Assert.False(selector.allPowerUps.transform.GetChild(2).gameObject.activeSelf);
         Assert.Equal(1f, Time.timeScale);
         Assert.False(selector.gameObject.activeSelf);
+
+        selector.ShowPowerUpDescription(DemoScene.Prefab("Bomb"));
+        Assert.Equal("", selector.descText.text);
     }
 }
